@@ -27,7 +27,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public AudioClip lastPlayed;
+        public AudioClip lastPlayed { get; private set; }
         public bool isPlaying { get; private set; }
 
         public void Play()
