@@ -90,7 +90,7 @@ public class PlatformPoolerSript : MonoBehaviour {
 		int random;
 
 		// Only the randomly chosen pool is searched; a free platform in another pool is not used.
-		random = Random.Range (1, 4);
+		random = Random.Range (1, 5);
 
 		switch (random) 
 		{

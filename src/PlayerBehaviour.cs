@@ -25,6 +25,8 @@ public class PlayerBehaviour : MonoBehaviour
 	public bool isGrounded = true;
 
     private float forwardSpeed = 4;
+    // how far the frog's forward speed leads the world speed once the round runs (5 against 3)
+    private float speedLead = 2;
 
 	private float skin = .005f;
 	private float rayDistance = 0.5f;
@@ -127,6 +129,7 @@ public class PlayerBehaviour : MonoBehaviour
 
 	public void ChangeSpeed()
 	{
+		forwardSpeed = _manager.worldSpeed + speedLead;
 	}
 
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -50,5 +51,36 @@ public class RuleTests
         Assert.Equal(icon, Play.Get<Image>("Mute").sprite.name);
         Play.Run("click Start", "wait 1");
         Assert.Equal(icon, Play.Get<Image>("Mute").sprite.name);
+    }
+
+    [Fact]
+    public void TheFrogKeepsPaceWithTheWorldUpToItsCap()
+    {
+        var manager = Play.Level2();
+        var player = Play.Get<PlayerBehaviour>("Player");
+        float Forward(int points)
+        {
+            for (int i = 0; i < points; i++) manager.UpdateScoreText();
+            Play.At("Player", -4.5f, 20);
+            Play.Frames(2);
+            return player.deltaX;
+        }
+        Assert.Equal(5.2f, Forward(12), 3);
+        Assert.Equal(6, Forward(48), 3);
+        Assert.Equal(6, Forward(12), 3);
+        Assert.Equal(4, manager.worldSpeed, 3);
+    }
+
+    [Fact]
+    public void EveryPoolIsPickedAndItsMovingKindMoves()
+    {
+        Play.Level2();
+        var picked = Enumerable.Range(0, 100).Select(i => PlatformPoolerSript.current.GetPlatform()).Where(p => p != null).ToList();
+        Assert.Equal(4, picked.Select(p => p.name).Distinct().Count());
+        GameObject moving = picked.First(p => p.name == "Obstical4(Clone)");
+        moving.SetActive(true);
+        float y = moving.transform.position.y;
+        Play.Frames(10);
+        Assert.NotEqual(y, moving.transform.position.y);
     }
 }
