@@ -334,7 +334,7 @@ namespace UnityEngine
                 for (Type t = component.GetType(); t != typeof(Component); t = t.BaseType)
                 {
                     foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .Where(f => !f.IsNotSerialized))
+                        .Where(f => !f.IsDefined(typeof(NonSerializedAttribute))))
                     {
                         field.SetValue(duplicate, field.GetValue(component));
                     }
