@@ -139,7 +139,7 @@ namespace UnityEngine
             }
         }
 
-        internal static IEnumerable<BoxCollider> Boxes() =>
+        internal static List<BoxCollider> Boxes() =>
             objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider>()).ToList();
 
         static List<GameObject> Tree(GameObject root) =>
@@ -237,7 +237,7 @@ namespace UnityEngine
         /// a trigger, else OnCollisionEnter.</summary>
         static void Contacts()
         {
-            List<BoxCollider> boxes = Boxes().ToList();
+            List<BoxCollider> boxes = Boxes();
             var overlapping = new HashSet<(BoxCollider, BoxCollider)>();
             var begun = new List<(BoxCollider a, BoxCollider b)>();
             for (int i = 0; i < boxes.Count; i++)
