@@ -170,7 +170,7 @@ namespace UnityEngine
         }
 
         /// <summary>Awake once, then OnEnable, while the object stays active.</summary>
-        internal static void Wake(MonoBehaviour script)
+        static void Wake(MonoBehaviour script)
         {
             if (!script.awoken)
             {
@@ -303,15 +303,11 @@ namespace UnityEngine
 
         internal static GameObject Clone(GameObject original, Vector3? position)
         {
-            bool wasLoading = loading;
-            loading = true;
             GameObject clone = Copy(original, null);
             clone.name = original.name + "(Clone)";
             clone.transform.position = position ?? original.transform.position;
-            loading = wasLoading;
             if (!loading)
             {
-                built.Clear();
                 foreach (GameObject obj in Tree(clone))
                 {
                     WakeAll(obj);

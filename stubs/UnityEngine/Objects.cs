@@ -52,10 +52,6 @@ namespace UnityEngine
         {
             component.gameObject = this;
             components.Add(component);
-            if (component is MonoBehaviour script && !Engine.loading && activeInHierarchy)
-            {
-                Engine.Wake(script);
-            }
             return component;
         }
 
