@@ -17,7 +17,8 @@ public class SceneFadeInOut : MonoBehaviour
 
     void Update()
     {
-        StartScene();
+        if (sceneStarting)
+            StartScene();
     }
 
     void FadeToClear()

@@ -91,7 +91,11 @@ public class JobTests
         Assert.StartsWith("pink", Play.Sprite("Castle"));
         Assert.InRange(GameObject.Find("Cloud").transform.position.y, 1.5f, 5.5f);
         Assert.NotEqual(3, GameObject.Find("Cloud").transform.position.y);
-        for (int i = 0; i < 5; i++) Play.Get<SceneFadeInOut>("Title").EndScene();
+        for (int i = 0; i < 5; i++)
+        {
+            Play.Get<SceneFadeInOut>("Title").EndScene();
+            Engine.Frame();
+        }
         Assert.True(title.enabled);
         Assert.Equal(Color.black, title.color);
         Play.Run("click Start", "wait 1");
