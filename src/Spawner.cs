@@ -62,7 +62,7 @@ public class Spawner : MonoBehaviour
 
 		distanceBetweenObsticals = Random.Range(minDist, maxDist);
 
-        newSpawnerPos = new Vector3(distanceBetweenObsticals, transform.position.y, 0f);
+        newSpawnerPos = new Vector3(distanceBetweenObsticals, 0f, 0f);
         transform.position += newSpawnerPos;
     }
 }

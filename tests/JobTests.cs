@@ -232,9 +232,11 @@ public class JobTests
         Assert.Equal(1, manager.score);
         Assert.Equal("1", manager.scoreText.text);
         Assert.Equal("scoreUp", platform.transform.FindChild("ScoreZone").GetComponent<AudioSource>().lastPlayed.name);
+        Transform spawner = Play.At("Spawner", GameObject.Find("Spawner").transform.position.x, 1);
         Play.At("Player", -2, 10);
         Engine.Frame();
         Assert.Equal(5, Play.Platforms().Length);
+        Assert.Equal(1, spawner.position.y);
         Play.At("Player", zone.x, zone.y);
         Engine.Frame();
         Assert.Equal(1, manager.score);
