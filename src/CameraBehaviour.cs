@@ -12,6 +12,7 @@ public class CameraBehaviour : MonoBehaviour {
 	private Vector3 shakeRight;
 	private Vector3 shakeDown;
 	private Vector3 shakeUp;
+	private Vector3 normalPos;
 
 	private float timeBetweenShake = 0.1f; //how long it stays on each location
 
@@ -24,6 +25,8 @@ public class CameraBehaviour : MonoBehaviour {
 		shakeRight = new Vector3(shakeAmount,0,0);
 		shakeDown = new Vector3(0,-shakeAmount,0);
 		shakeUp = new Vector3(0,shakeAmount,0);
+
+		normalPos = transform.localPosition;
 
 		// The four shake positions are fixed from the local position at Start and are not updated
 		// if the camera moves later.
@@ -58,10 +61,11 @@ public class CameraBehaviour : MonoBehaviour {
 		}
 
 		if(Input.GetMouseButtonUp(0)){
-				// Resets the charge and the interval for the next press.
+				// Resets the charge, the interval and the position for the next press.
 				timeBetweenShake = 0.1f;
 				time = 0;
 				StopCoroutine("Shake");
+				transform.localPosition = normalPos;
 		}
 	}
 
