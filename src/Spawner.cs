@@ -47,7 +47,7 @@ public class Spawner : MonoBehaviour
         obSpawn.transform.position = spawnPos;
         obSpawn.SetActive(true);
 
-		if (_manager.score%10 == 0)
+		if (_manager.score > 0 && _manager.score%10 == 0)
 		{
 			if (maxDist < 5.5f)
 			{
