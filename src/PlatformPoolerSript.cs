@@ -33,8 +33,8 @@ public class PlatformPoolerSript : MonoBehaviour {
 		current = this;
 		//create a new list for our game objects
 		pool_Platform1 = new List<GameObject>();//"game objects generating code"
-		// Each pool holds pooledAmount inactive copies. At 0 or less the pool stays empty, and
-		// GetPlatform returns null for it.
+		// Each pool holds pooledAmount inactive copies. At 0 or less the pool starts empty, and
+		// GetPlatform grows it, or returns null when willGrow is off.
 		for (int i = 0; i < pooledAmount; i++) 
 		{
 
@@ -107,8 +107,7 @@ public class PlatformPoolerSript : MonoBehaviour {
 						return pool_Platform1[i];
 					}
 				}
-				// Every platform in the chosen pool is active, so the caller must handle null.
-				return null;
+				break;
 			case 2:
 				for (int i = 0; i < pool_Platform2.Count; i++) 
 				{
@@ -147,6 +146,16 @@ public class PlatformPoolerSript : MonoBehaviour {
 				break;
 		}
 		//if we reached this point, then there isn't any non-active objects to use
+		//so grow the chosen pool by one disabled platform if we may, else the caller must handle null
+		if(willGrow)
+		{
+			GameObject[] platforms = {platform1, platform2, platform3, platform4};
+			List<GameObject>[] pools = {pool_Platform1, pool_Platform2, pool_Platform3, pool_Platform4};
+			GameObject obj = (GameObject)Instantiate(platforms[random - 1]);
+			obj.SetActive(false);
+			pools[random - 1].Add(obj);
+			return obj;
+		}
 		return null;
 	}
 }
