@@ -11,7 +11,7 @@ public static class Program
 {
     public static void Main()
     {
-        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "frog-game");
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "frog-game");
         Directory.CreateDirectory(folder);
         Game.Boot(Path.Combine(folder, "PlayerPrefs.txt"));
         UnityEngine.Random.InitState(Environment.TickCount);
