@@ -100,8 +100,8 @@ public class Manager : MonoBehaviour {
 			}
 
 			//update Scores
-			highScore.text = string.Empty + PlayerPrefs.GetInt("HighScore");
-			yourScore.text = string.Empty + score;
+			highScore.text = PlayerPrefs.GetInt("HighScore").ToString();
+			yourScore.text = score.ToString();
 			jumpBarFrame.enabled = false;
 			jumpBar.enabled = false;
 			scoreText.enabled = false;
@@ -138,7 +138,7 @@ public class Manager : MonoBehaviour {
 	{
 		score += 1;
 
-		scoreText.text = string.Empty + score;
+		scoreText.text = score.ToString();
 
 		IncreaseSpeed ();
 	}
