@@ -138,8 +138,7 @@ public class PlayerBehaviour : MonoBehaviour
         raysToGround = 0;
 
         // Die Position der Figur wird als Ausgangspunkt auf die Vektorvariable o kopiert …
-        Vector2 o = (Vector2)transform.position;
-        float x = s.x / 2f;
+        Vector2 o = transform.position;
 
         for (int i = 0; i < 3; ++i)
         {
@@ -185,7 +184,7 @@ public class PlayerBehaviour : MonoBehaviour
 
     void CollisionDetectRight()
 	{
-        Vector2 o = (Vector2)transform.position;
+        Vector2 o = transform.position;
         float y = s.y / 4f;
         float x = s.x / 4f;
 
